@@ -1,0 +1,13 @@
+namespace ElvoNex.Pharmacy.Models
+{
+    /// <summary>
+    /// These values give the outcome of fetching one prescription, including an unrecognised code.
+    /// </summary>
+    public enum GetPrescriptionType
+    {
+        Unsent,
+        Received,
+        UndefinedCode,
+        Error
+    }
+}

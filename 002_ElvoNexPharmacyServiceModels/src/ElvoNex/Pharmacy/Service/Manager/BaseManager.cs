@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using ElvoNex.Pharmacy.Service.Manager;
+using ElvoNex.Pharmacy.Service.Models;
+
+namespace ElvoNex.Pharmacy.Service.Manager
+{
+   /// <summary>
+   /// Shared base for service managers. It sets up the sync web-service client.
+   /// </summary>
+   public class BaseManager
+    {
+
+        public string ServiceName { get; private set; } = "ElvoNexPharmacyService";
+
+        public ElvoNexSync.Service ElvoNexSyncService { get; set; }
+
+        /// <summary>
+        /// Reads the service URL from the SRV_ElvoNexWSUrl setting and falls back to the built-in
+        /// address when the setting is missing or empty.
+        /// </summary>
+        public BaseManager()
+        {
+            string ElvoNexWebserviceUrl = "";
+            //لود سرویس
+            if (GeneralSetting.GetByParameter("SRV_ElvoNexWSUrl").Any())
+            {
+                ElvoNexWebserviceUrl = GeneralSetting.GetByParameter("SRV_ElvoNexWSUrl").FirstOrDefault().Value;
+            }
+
+            //لود سرویس
+            ElvoNexSyncService = new ElvoNexSync.Service();
+            // An empty setting value also triggers the fallback, so a blank row does not leave the
+            // client without a URL.
+            ElvoNexSyncService.Url = (string.IsNullOrEmpty(ElvoNexWebserviceUrl) ? "http://sync.vendor.example:1818/service.asmx" : ElvoNexWebserviceUrl);
+        }
+
+        /// <summary>
+        /// Parses a Persian-calendar string such as "5/3/1402 10:20:30". Null, empty or whitespace
+        /// input returns DateTime.MinValue.
+        /// </summary>
+        public static DateTime ToMiladi(string dateTime)
+        {
+            if (string.IsNullOrWhiteSpace(dateTime))
+                return DateTime.MinValue;
+
+            int d = 0, m = 0, y = 0;
+
+            // Every part must be an integer, or int.Parse throws FormatException. Separators are
+            // '/', ' ' and ':'.
+            var splited = dateTime.Split('/', ' ', ':').Select(c => int.Parse(c)).ToArray();
+            if (dateTime.Contains("/"))
+            {
+                d = splited[0];
+                m = splited[1];
+                y = splited[2];
+            }
+
+            int h = 0, min = 0, s = 0;
+            // The time part occupies indices 3 to 5 after a date, or 0 to 2 when the string has no
+            // date. Missing fields stay 0.
+            if (dateTime.Contains(":"))
+            {
+                if (dateTime.Contains("/"))
+                {
+                    h = splited[3];
+                    min = splited[4];
+                    s = splited[5];
+                }
+                else
+                {
+                    h = splited[0];
+                    min = splited[1];
+                    s = splited[2];
+                }
+            }
+            var persianCalendar = new System.Globalization.PersianCalendar();
+
+            return persianCalendar.ToDateTime(d, m, y, h, min, s, 0);
+        }
+    }
+}
