@@ -7,7 +7,7 @@ namespace ElvoNex.Pharmacy.Models
     {
         Unsent,
         Received,
-        UndefinedCode,
-        Error
+        ErrorForId,
+        ErrorForSetting
     }
 }

@@ -23,9 +23,9 @@ namespace ElvoNex.Pharmacy.Models
             [Description("طریقه مصرف")]
             Route = 2,
             [Description("سازمانهای بیمه")]
-            Insurer = 3,
+            InsuranceType = 3,
             [Description("صندوق بیمه")]
-            InsuranceBox = 4,
+            InsuranceBoxType = 4,
             [Description("شکل دارو")]
             Shape = 5,
             [Description("میزان تحصیلات")]

@@ -21,7 +21,7 @@ namespace ElvoNex.Pharmacy.Models
         {
             NotApplied =0,
             Received =1,
-            UndefinedHID =2,
+            DataInvalid =2,
             Error =3
         }
 

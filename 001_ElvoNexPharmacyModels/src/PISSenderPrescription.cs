@@ -17,8 +17,8 @@ namespace ElvoNex.Pharmacy.Models
         public enum SenderPrescriptionStatus
         {
             Unsent,
-            Send,
-            Error
+            Sent,
+            Sendfailed
         }
         [PrimaryKey]
         [EditAction(EditAction.UPDATE)]

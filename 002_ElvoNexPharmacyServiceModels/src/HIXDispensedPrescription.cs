@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ElvoNex.Pharmacy.Models;
-using ElvoNex.Pharmacy.Models.HelpClasses;
 using SSM.DatabaseManager;
 
 namespace ElvoNex.Pharmacy.Service.Models

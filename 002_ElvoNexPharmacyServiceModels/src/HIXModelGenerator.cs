@@ -1,4 +1,5 @@
 using ElvoNex.Pharmacy.Models;
+using ElvoNex.Pharmacy.Models.Enum;
 using SSM.DatabaseManager;
 using System.Data.SqlClient;
 using System.Linq;

@@ -1,3 +1,4 @@
+using ElvoNex.Pharmacy.Models;
 using SSM.DatabaseManager;
 using System;
 using System.Collections.Generic;

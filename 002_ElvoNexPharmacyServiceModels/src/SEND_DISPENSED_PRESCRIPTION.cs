@@ -1,3 +1,4 @@
+using ElvoNex.Pharmacy.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

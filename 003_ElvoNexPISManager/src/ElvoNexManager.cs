@@ -1,4 +1,5 @@
 using ElvoNex.Pharmacy.Models;
+using ElvoNex.Pharmacy.Service.Manager;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,6 +1,7 @@
 using SDK;
 using SDK.DataModel;
 using ElvoNex.Pharmacy.Models;
+using ElvoNex.Pharmacy.Service.Manager;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

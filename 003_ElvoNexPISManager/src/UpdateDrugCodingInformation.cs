@@ -1,4 +1,5 @@
 using ElvoNex.Pharmacy.Models;
+using ElvoNex.Pharmacy.Service.Manager;
 using System.Linq;
 
 namespace ElvoNex.PIS.Manager

@@ -79,4 +79,27 @@ namespace ElvoNex.Pharmacy.Service.Manager
             return persianCalendar.ToDateTime(d, m, y, h, min, s, 0);
         }
     }
+
+    /// <summary>
+    /// Which part of a DateTime ToShamsi writes.
+    /// </summary>
+    public enum DateMode
+    {
+        Date,
+        Time
+    }
+
+    public static class DateTimeExtensions
+    {
+        /// <summary>
+        /// The Persian-calendar date as "year/month/day", or the time as "hour:minute:second".
+        /// </summary>
+        public static string ToShamsi(this DateTime dateTime, DateMode mode)
+        {
+            var persianCalendar = new System.Globalization.PersianCalendar();
+            return mode == DateMode.Date
+                ? string.Format("{0}/{1}/{2}", persianCalendar.GetYear(dateTime), persianCalendar.GetMonth(dateTime), persianCalendar.GetDayOfMonth(dateTime))
+                : string.Format("{0}:{1}:{2}", dateTime.Hour, dateTime.Minute, dateTime.Second);
+        }
+    }
 }
