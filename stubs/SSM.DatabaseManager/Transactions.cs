@@ -25,6 +25,10 @@ namespace SSM.DatabaseManager
 
         public static Transactions Current { get; } = new Transactions();
 
+        // Read once: under Mono, loading a Settings class can reset the configuration a test
+        // host's AppDomain was given.
+        private static readonly Lazy<string> ConnectionString = new Lazy<string>(() => ConfigurationManager.ConnectionStrings[ConnectionStringName].ConnectionString);
+
         public void Insert<T>(T entity)
         {
             var columns = Mapping.Columns(typeof(T), EditAction.Insert).Where(p => !p.IsDefined(typeof(IdentityAttribute))).ToList();
@@ -146,7 +150,7 @@ namespace SSM.DatabaseManager
 
         private TResult Run<TResult>(string sql, CommandType type, Func<MySqlCommand, TResult> body, IEnumerable<KeyValuePair<string, object>> parameters = null)
         {
-            using (var connection = new MySqlConnection(ConfigurationManager.ConnectionStrings[ConnectionStringName].ConnectionString))
+            using (var connection = new MySqlConnection(ConnectionString.Value))
             {
                 connection.Open();
                 using (var mode = new MySqlCommand("SET SESSION sql_mode = 'MSSQL'", connection))

@@ -17,6 +17,8 @@ namespace ElvoNex.Tests
     /// </summary>
     static class Db
     {
+        private static readonly string ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNexPharmacy"].ConnectionString;
+
         public static void Execute(string sql, params object[] values)
         {
             Run(sql, values, c => c.ExecuteNonQuery());
@@ -35,7 +37,7 @@ namespace ElvoNex.Tests
 
         private static T Run<T>(string sql, object[] values, Func<MySqlCommand, T> body)
         {
-            using (var connection = new MySqlConnection(ConfigurationManager.ConnectionStrings["ElvoNexPharmacy"].ConnectionString))
+            using (var connection = new MySqlConnection(ConnectionString))
             {
                 connection.Open();
                 using (var command = new MySqlCommand(sql, connection))
