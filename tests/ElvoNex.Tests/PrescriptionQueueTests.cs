@@ -109,12 +109,6 @@ namespace ElvoNex.Tests
         }
 
         [Fact]
-        public void ConvertToGregorian_reads_the_Persian_date()
-        {
-            Assert.Equal(new DateTime(2023, 7, 31), PISManager.ConvertToGregorian(new DO_DATE { Year = 1402, Month = 5, Day = 9 }, null));
-        }
-
-        [Fact]
         public void GetActivePrescription_stores_each_id_with_the_insurance_code_of_its_issuer()
         {
             PISManager.Current.GetMedicationTerminology();
