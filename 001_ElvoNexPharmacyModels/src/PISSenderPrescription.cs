@@ -42,7 +42,7 @@ namespace ElvoNex.Pharmacy.Models
         public SendDispensedPrescriptionResult SendResult { get; set; }
 
         /// <summary>
-        /// Only rows still in the Unsent status are returned. A row in Send or Error is never
+        /// Only rows still in the Unsent status are returned. A row in Sent or Sendfailed is never
         /// picked up again here.
         /// </summary>
         public static List<PISSenderPrescription> GetAllUnset()
