@@ -27,19 +27,15 @@ namespace ElvoNex.Pharmacy.Service.Models
         public NotifyType Type { get; set; }
         [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Insert | SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
         public NotifyStatus Status { get; set; }
-        /// <summary>
-        /// Title, Text and the two dates are not flagged for Insert, so a row created through
-        /// SaveAll is written without them.
-        /// </summary>
-        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
+        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Insert | SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
 
         public string Title { get; set; }
-        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
+        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Insert | SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
 
         public string Text { get; set; }
-        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
+        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Insert | SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
         public DateTime CreatedOn { get; set; }
-        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
+        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Insert | SSM.DatabaseManager.EditAction.Update | SSM.DatabaseManager.EditAction.Delete)]
         public DateTime ReceivedOn { get; set; }
         /// <summary>
         /// ParentId is written on insert but not on update, so it cannot be changed after the row

@@ -52,11 +52,11 @@ namespace ElvoNex.Tests
         }
 
         [Fact]
-        public void ElvoNexNotify_queue_keeps_its_insert_and_update_columns_apart()
+        public void ElvoNexNotify_queue_inserts_its_content_and_keeps_ParentId_on_update()
         {
             Db.Clear("ElvoNexNotify");
             Assert.Equal(0, ElvoNexNotify.GetLastId());
-            var waiting = new ElvoNexNotify { Id = Guid.NewGuid(), ElvonexNotifyId = 12, Type = NotifyType.SendToElvoNex, Status = NotifyStatus.Wait, Title = "t", Text = "x", CreatedOn = DateTime.Now, ParentId = Guid.NewGuid() };
+            var waiting = new ElvoNexNotify { Id = Guid.NewGuid(), ElvonexNotifyId = 12, Type = NotifyType.SendToElvoNex, Status = NotifyStatus.Wait, Title = "t", Text = "x", CreatedOn = new DateTime(2024, 1, 2, 3, 4, 5), ReceivedOn = new DateTime(2024, 1, 3), ParentId = Guid.NewGuid() };
             ElvoNexNotify.SaveAll(new List<ElvoNexNotify>
             {
                 waiting,
@@ -65,7 +65,7 @@ namespace ElvoNex.Tests
             });
 
             Assert.Equal(30, ElvoNexNotify.GetLastId());
-            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM ElvoNexNotify WHERE Title IS NULL AND Text IS NULL AND CreatedOn IS NULL AND Id = @p0", waiting.Id));
+            Assert.Equal("t|x|2024-01-02 03:04:05|2024-01-03 00:00:00", Db.Scalar("SELECT CONCAT_WS('|', Title, Text, CreatedOn, ReceivedOn) FROM ElvoNexNotify WHERE Id = @p0", waiting.Id));
             var unsent = ElvoNexNotify.GetUnsendList().Single();
             Assert.Equal(waiting.Id, unsent.Id);
 
