@@ -47,9 +47,9 @@ namespace ElvoNex.Pharmacy.Service.Models
         public bool TotalAmountSpecified { get; set; }
         public bool InsuranceAmountSpecified { get; set; }
         /// <summary>
-        /// The child list uses the header type itself and is not populated by the select shown.
+        /// The child list holds the prescription's lines and is not populated by the select shown.
         /// </summary>
-        public List<Models.SIOPrescriptionHeader> detail { get; set; }
+        public List<Models.SIOPrescriptionDetail> detail { get; set; }
 
     }
     #endregion
