@@ -341,11 +341,11 @@ namespace ElvoNex.PIS.Manager
                     Second = 0
                 };
             }
-            // Builds "year/month/day h:m:s" from the received date parts, e.g. 1402/5/9 with no
-            // time gives "1402/5/9 0:0:0", and hands it to ToMiladi for conversion. The date
+            // Builds "day/month/year h:m:s" from the received date parts, e.g. 1402/5/9 with no
+            // time gives "9/5/1402 0:0:0", and hands it to ToMiladi for conversion. The date
             // itself must not be null.
             return BaseManager.ToMiladi(string.Format("{0}/{1}/{2} {3}:{4}:{5}",
-                date.Year, date.Month, date.Day, time.Hour, time.Minute, time.Second));
+                date.Day, date.Month, date.Year, time.Hour, time.Minute, time.Second));
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using ElvoNex.Pharmacy.Models;
+using ElvoNex.Pharmacy.Service.Manager;
 using ElvoNex.PIS.Manager;
 using SDK.DataModel;
 using Xunit;
@@ -48,6 +49,7 @@ namespace ElvoNex.Tests
             Assert.Equal("2023-07-31 10:20:30|1981-04-04 00:00:00|حسن رضایی|1|1", Db.Scalar("SELECT CONCAT_WS('|', AdmissionDate, BirthDate, FatherName, InsurerCode, GenderCode) FROM PISReceivedPrescription WHERE Id = @p0", id));
             Assert.Equal("00042|20|Paracetamol|500|1000", Db.Scalar("SELECT CONCAT_WS('|', d.ErxCode, d.TotalNumber, i.Term, i.Amount, i.AmountMax) FROM PISReceivedPrescriptionDetail d " +
                                                                     "JOIN PISReceivedPrescriptionDetailIngredients i ON i.PrescriptionDetailId = d.Id WHERE d.PrescriptionId = @p0", id));
+            Assert.Equal(new DateTime(2023, 5, 26, 10, 20, 30), BaseManager.ToMiladi("5/3/1402 10:20:30"));
         }
 
         [Theory]

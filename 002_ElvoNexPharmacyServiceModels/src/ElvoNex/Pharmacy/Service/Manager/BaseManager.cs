@@ -76,7 +76,7 @@ namespace ElvoNex.Pharmacy.Service.Manager
             }
             var persianCalendar = new System.Globalization.PersianCalendar();
 
-            return persianCalendar.ToDateTime(d, m, y, h, min, s, 0);
+            return persianCalendar.ToDateTime(y, m, d, h, min, s, 0);
         }
     }
 
