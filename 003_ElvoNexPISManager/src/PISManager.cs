@@ -423,12 +423,16 @@ namespace ElvoNex.PIS.Manager
 
                 // Picks the inquiry whose insurer matches the stored insurance code and whose box
                 // matches the stored box code, or which has no box when no box code is stored. If
-                // none match, personInsurance stays null and the later property reads throw into
-                // the outer catch.
+                // none match, sending stops here.
                 personInsurance = insuranceInquiries
                     .Where(x => string.Compare(x.Insurer.Coded_string, prescription.InsuranceCode) == 0 &&
                     ((x.InsurerBox != null && string.Compare(prescription.InsuranceBoxCode, x.InsurerBox.Coded_string) == 0) || (x.InsurerBox == null && string.IsNullOrEmpty(prescription.InsuranceBoxCode))))
                     .FirstOrDefault();
+                if (personInsurance == null)
+                {
+                    result.ErrorMessage = $"CallupInsurance : بیمه و صندوق نسخه با استعلام بیمه مطابقت ندارد";
+                    return result;
+                }
 
                 DefNotificationPhysician = new HealthcareProviderVO()
                 {
@@ -509,7 +513,7 @@ namespace ElvoNex.PIS.Manager
                     InsuranceBox = personInsurance.InsurerBox != null ?
                     new DO_CODED_TEXT()
                     {
-                        Value = InsuranceBoxes.Where(x => x.Code == personInsurance.InsurerBox.Coded_string).FirstOrDefault().PersianMeaning,
+                        Value = InsuranceBoxes.Where(x => x.Code == personInsurance.InsurerBox.Coded_string).FirstOrDefault()?.PersianMeaning,
                         Coded_string = personInsurance.InsurerBox.Coded_string,
                         Terminology_id = personInsurance.InsurerBox.Terminology_id
                     } : new DO_CODED_TEXT(),
@@ -741,7 +745,7 @@ namespace ElvoNex.PIS.Manager
                                 {
                                     ActivePrescriptionId = activePId.Id,
                                     HID = ins.ID,
-                                    InsuranceCode = Insurances.Where(x => x.Term == ins.Issuer).FirstOrDefault().Code
+                                    InsuranceCode = Insurances.Where(x => x.Term == ins.Issuer).FirstOrDefault()?.Code
                                 });
                             });
                             PISGetActivePrescriptionIdDetail.Insert(insertList);
@@ -822,10 +826,9 @@ namespace ElvoNex.PIS.Manager
                 )).ToList();
             MedicationTerminology.Update(temMedicationTerminology.Select(x => { x.Alias = null; return x; }).ToList());
             // Other existing entries are updated when alias, Persian meaning or term changed.
-            // Matching here is by code only, with both sides not being box types, so the same code
-            // under two different non-box types can match across types.
+            // Matching here is by code and type, with both sides not being box types.
             MedicationTerminology.Update(serviceMTList.Where(srv => localMTList.Any(local =>
-                local.Code.Equals(srv.Code) &&
+                local.Code.Equals(srv.Code) && local.Type == srv.Type &&
                 local.Type != MedicationTerminology.TerminologyType.InsuranceBoxType && srv.Type != MedicationTerminology.TerminologyType.InsuranceBoxType && 
                 (!(string.Compare(local.Alias, srv.Alias) == 0 && string.Compare(local.PersianMeaning, srv.PersianMeaning) == 0) || string.Compare(local.Term, srv.Term) != 0)
                 )).ToList());

@@ -115,18 +115,20 @@ namespace ElvoNex.Tests
         {
             PISManager.Current.GetMedicationTerminology();
             CopyPrescription("IHIO", "777", m => m.Person.NationalCode = "0012345678");
+            CopyPrescription("SALAMAT", "888", m => m.Person.NationalCode = "0012345678");
             var byNationalCode = FrontEnd.QueueActiveId("0012345678");
             var byBafiaId = FrontEnd.QueueActiveId("0012345678", true);
             var unknown = FrontEnd.QueueActiveId("0099999999");
 
             PISManager.Current.GetActivePrescription();
 
-            var details = "SELECT GROUP_CONCAT(CONCAT(HID, ':', InsuranceCode) ORDER BY HID) FROM PISGetActivePrescriptionIdDetail WHERE ActivePrescriptionId = @p0";
+            var details = "SELECT GROUP_CONCAT(CONCAT_WS(':', HID, InsuranceCode) ORDER BY HID) FROM PISGetActivePrescriptionIdDetail WHERE ActivePrescriptionId = @p0";
             Assert.Equal("1", Db.Scalar("SELECT CONCAT_WS('|', Status, ErrorMessage) FROM PISGetActivePrescriptionId WHERE Id = @p0", byNationalCode));
-            Assert.Equal("140200001:1,777:2", Db.Scalar(details, byNationalCode));
-            Assert.Equal("140200001:1,777:2", Db.Scalar(details, byBafiaId));
+            Assert.Equal("140200001:1,777:2,888", Db.Scalar(details, byNationalCode));
+            Assert.Equal("140200001:1,777:2,888", Db.Scalar(details, byBafiaId));
             Assert.Equal("2|هیچ نسخه ای برای کد ملی وارد شده یافت نشد", Db.Scalar("SELECT CONCAT_WS('|', Status, ErrorMessage) FROM PISGetActivePrescriptionId WHERE Id = @p0", unknown));
             File.Delete(Path.Combine(Service.Node, "prescriptions", "IHIO_777.xml"));
+            File.Delete(Path.Combine(Service.Node, "prescriptions", "SALAMAT_888.xml"));
         }
 
         [Fact]
@@ -165,6 +167,27 @@ namespace ElvoNex.Tests
             Assert.Equal("1402/5/9 10:20:30", string.Format("{0}/{1}/{2} {3}:{4}:{5}", sent.Composition.Admission.AdmissionDate.Year, sent.Composition.Admission.AdmissionDate.Month,
                 sent.Composition.Admission.AdmissionDate.Day, sent.Composition.Admission.AdmissionTime.Hour, sent.Composition.Admission.AdmissionTime.Minute, sent.Composition.Admission.AdmissionTime.Second));
             Assert.NotNull(Db.Scalar("SELECT CompositionUID FROM PISSenderPrescription WHERE Id = @p0", id) as string);
+        }
+
+        [Fact]
+        public void SendAllPrescription_sends_a_box_missing_from_the_local_terminology_with_its_code()
+        {
+            FrontEnd.Dispense(502);
+            var id = FrontEnd.QueueSend(502);
+            var boxes = PISManager.Current.InsuranceBoxes;
+            PISManager.Current.InsuranceBoxes = new System.Collections.Generic.List<MedicationTerminology>();
+            try
+            {
+                PISManager.Current.SendAllPrescription();
+            }
+            finally
+            {
+                PISManager.Current.InsuranceBoxes = boxes;
+            }
+
+            Assert.Equal("1", Db.Scalar("SELECT CONCAT_WS('|', Status, ErrorMessage) FROM PISSenderPrescription WHERE Id = @p0", id));
+            var sent = Service.Read<DispensedPrescriptionsMessageVO>("dispensed", (string)Db.Scalar("SELECT MessageUId FROM PISSenderPrescription WHERE Id = @p0", id));
+            Assert.Equal("1", sent.Composition.Insurance.InsuranceBox.Coded_string);
         }
 
         [Fact]
