@@ -16,5 +16,5 @@ INSERT IGNORE INTO GeneralSetting (Parameter, Value) VALUES
   ('PIS_Setting_SIAMId', '1001'),
   ('PIS_Setting_NodeURL', '$node');
 SQL
-cd 003_ElvoNexPISManager/bin/Debug/net48
+cd ElvoNexPISManager/bin/Debug/net48
 exec mono ElvoNexPISManager.exe
