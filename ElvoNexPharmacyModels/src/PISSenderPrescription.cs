@@ -45,7 +45,7 @@ namespace ElvoNex.Pharmacy.Models
         /// Only rows still in the Unsent status are returned. A row in Sent or Sendfailed is never
         /// picked up again here.
         /// </summary>
-        public static List<PISSenderPrescription> GetAllUnset()
+        public static List<PISSenderPrescription> GetAllUnsent()
         {
             var query = new SelectTransaction<PISSenderPrescription>().AddFilter(x => x.Status, SenderPrescriptionStatus.Unsent);
             query.Fetch();

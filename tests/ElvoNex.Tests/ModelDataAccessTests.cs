@@ -109,13 +109,13 @@ namespace ElvoNex.Tests
         }
 
         [Fact]
-        public void SenderPrescription_GetAllUnset_and_Update_of_the_row_with_its_result()
+        public void SenderPrescription_GetAllUnsent_and_Update_of_the_row_with_its_result()
         {
             Db.Clear("PISSenderPrescription");
             var unsent = FrontEnd.QueueSend(1);
             Db.Execute("INSERT INTO PISSenderPrescription (Id, PrescriptionId, Status) VALUES (@p0, 2, 1), (@p1, 3, 2)", Guid.NewGuid(), Guid.NewGuid());
 
-            var row = PISSenderPrescription.GetAllUnset().Single();
+            var row = PISSenderPrescription.GetAllUnsent().Single();
             Assert.Equal(unsent, row.Id);
             row.Status = PISSenderPrescription.SenderPrescriptionStatus.Sent;
             row.SendDate = row.ResponseDate = new DateTime(2024, 2, 3, 4, 5, 6);
