@@ -30,7 +30,6 @@ namespace ElvoNex.Pharmacy.Models
         [EditAction(EditAction.INSERT)]
         public String eRxCode { get; set; }
         [EditAction(EditAction.INSERT)]
-        [EditAction(EditAction.INSERT)]
         public String Term { get; set; }
         [EditAction(EditAction.INSERT)]
         public Double Amount { get; set; }

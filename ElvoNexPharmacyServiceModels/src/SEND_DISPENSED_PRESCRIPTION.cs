@@ -119,7 +119,6 @@ namespace ElvoNex.Pharmacy.Service.Models
         public string eRxCode { get; set; }
 
         [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update)]
-        [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update)]
         public string Term { get; set; }
         [SSM.DatabaseManager.EditAction(SSM.DatabaseManager.EditAction.Update)]
         public double Amount { get; set; }

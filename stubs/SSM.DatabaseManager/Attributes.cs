@@ -41,7 +41,7 @@ namespace SSM.DatabaseManager
         public string TableName { get; }
     }
 
-    [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Property)]
     public class EditActionAttribute : Attribute
     {
         public EditActionAttribute(EditAction action) { Action = action; }
