@@ -143,7 +143,7 @@ namespace ElvoNex.Pharmacy.Service.Models
             model.prescriptionCostInfo.otherExpense.titleOfMedicalExpenses.content = "بسته بندی";
             model.prescriptionCostInfo.otherExpense.titleOfMedicalExpenses.languageCode = Language.per;
             model.prescriptionCostInfo.tax = new Amount();
-            model.prescriptionCostInfo.tax.content = 0; ;
+            model.prescriptionCostInfo.tax.content = 0;
             model.prescriptionCostInfo.tax.currencyCode = Currency.IRR;
             model.prescriptionCostInfo.payableByPatient = new Amount();
             model.prescriptionCostInfo.payableByPatient.content = (float)prescriptionHeader.PrescriptionCostInfoPayableByPatient;

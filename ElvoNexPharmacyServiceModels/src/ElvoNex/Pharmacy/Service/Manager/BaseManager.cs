@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ElvoNex.Pharmacy.Service.Manager;
 using ElvoNex.Pharmacy.Service.Models;
 
 namespace ElvoNex.Pharmacy.Service.Manager
@@ -21,18 +20,18 @@ namespace ElvoNex.Pharmacy.Service.Manager
         /// </summary>
         public BaseManager()
         {
-            string ElvoNexWebserviceUrl = "";
+            string elvoNexWebserviceUrl = "";
             //لود سرویس
             if (GeneralSetting.GetByParameter("SRV_ElvoNexWSUrl").Any())
             {
-                ElvoNexWebserviceUrl = GeneralSetting.GetByParameter("SRV_ElvoNexWSUrl").FirstOrDefault().Value;
+                elvoNexWebserviceUrl = GeneralSetting.GetByParameter("SRV_ElvoNexWSUrl").FirstOrDefault().Value;
             }
 
             //لود سرویس
             ElvoNexSyncService = new ElvoNexSync.Service();
             // An empty setting value also triggers the fallback, so a blank row does not leave the
             // client without a URL.
-            ElvoNexSyncService.Url = (string.IsNullOrEmpty(ElvoNexWebserviceUrl) ? "http://sync.vendor.example:1818/service.asmx" : ElvoNexWebserviceUrl);
+            ElvoNexSyncService.Url = (string.IsNullOrEmpty(elvoNexWebserviceUrl) ? "http://sync.vendor.example:1818/service.asmx" : elvoNexWebserviceUrl);
         }
 
         /// <summary>
@@ -48,12 +47,12 @@ namespace ElvoNex.Pharmacy.Service.Manager
 
             // Every part must be an integer, or int.Parse throws FormatException. Separators are
             // '/', ' ' and ':'.
-            var splited = dateTime.Split('/', ' ', ':').Select(c => int.Parse(c)).ToArray();
+            var parts = dateTime.Split('/', ' ', ':').Select(c => int.Parse(c)).ToArray();
             if (dateTime.Contains("/"))
             {
-                d = splited[0];
-                m = splited[1];
-                y = splited[2];
+                d = parts[0];
+                m = parts[1];
+                y = parts[2];
             }
 
             int h = 0, min = 0, s = 0;
@@ -63,15 +62,15 @@ namespace ElvoNex.Pharmacy.Service.Manager
             {
                 if (dateTime.Contains("/"))
                 {
-                    h = splited[3];
-                    min = splited[4];
-                    s = splited[5];
+                    h = parts[3];
+                    min = parts[4];
+                    s = parts[5];
                 }
                 else
                 {
-                    h = splited[0];
-                    min = splited[1];
-                    s = splited[2];
+                    h = parts[0];
+                    min = parts[1];
+                    s = parts[2];
                 }
             }
             var persianCalendar = new System.Globalization.PersianCalendar();
