@@ -11,7 +11,7 @@ namespace ElvoNex.PIS.Manager
 {
     public class PISManager : BaseManager
     {
-        #region Singlton
+        #region Singleton
 
         /// <summary>
         /// Lazily created on first access without locking; the constructor reads settings and
@@ -28,7 +28,7 @@ namespace ElvoNex.PIS.Manager
             }
         }
 
-        #endregion Singlton
+        #endregion Singleton
 
         /// <summary>
         /// SEPAS web service
@@ -133,8 +133,8 @@ namespace ElvoNex.PIS.Manager
                 }
                 else
                 {
-                    //checking start 2 sharactor
-                    DO_IDENTIFIER id1 = null;
+                    //checking the first 2 characters
+                    DO_IDENTIFIER identifier = null;
                     // The first two characters pick the insurer for the identifier, e.g. "01123"
                     // becomes insurer 1 (TAMIN) with ID "123"; any code other than 1 or 2 falls to
                     // BITSA. Convert.ToInt16 throws on non-digit prefixes, which lands in the
@@ -146,17 +146,17 @@ namespace ElvoNex.PIS.Manager
                     switch (type)
                     {
                         case 1: //TAMIN
-                            id1 = new DO_IDENTIFIER() { Assigner = "TAMIN", ID = hid, Issuer = "TAMIN", Type = "HID" };
+                            identifier = new DO_IDENTIFIER() { Assigner = "TAMIN", ID = hid, Issuer = "TAMIN", Type = "HID" };
                             break;
                         case 2: //IHIO
-                            id1 = new DO_IDENTIFIER() { Assigner = "IHIO", ID = hid, Issuer = "IHIO", Type = "HID" };
+                            identifier = new DO_IDENTIFIER() { Assigner = "IHIO", ID = hid, Issuer = "IHIO", Type = "HID" };
                             break;
                         default: //BITSA
-                            id1 = new DO_IDENTIFIER() { Assigner = "BITSA", ID = hid, Issuer = "BITSA", Type = "HID" };
+                            identifier = new DO_IDENTIFIER() { Assigner = "BITSA", ID = hid, Issuer = "BITSA", Type = "HID" };
                             break;
                     }
 
-                    MedicationPrescriptionsMessageVO mpm = _sdk.GetPrescriptionMessageByHID(id1);
+                    MedicationPrescriptionsMessageVO mpm = _sdk.GetPrescriptionMessageByHID(identifier);
                     // A null reply means the service found nothing for this identifier; the row is
                     // marked Error rather than DataInvalid so it is distinguishable from a
                     // malformed reply.
@@ -230,7 +230,7 @@ namespace ElvoNex.PIS.Manager
                             InsuredNumber = mpm.Composition.Insurance.InsuredNumber,
                             InsuranceExpirationDate = ConvertToGregorian(mpm.Composition.Insurance.InsuranceExpirationDate, null),
                             MedicalRecordNumber = mpm.Composition.Admission.MedicalRecordNumber,
-                            Repeats = mpm.Composition.MedicationPrescriptions.Repeats ?? Convert.ToInt32(0),
+                            Repeats = mpm.Composition.MedicationPrescriptions.Repeats ?? 0,
                             MedicalID = mpm.Composition.MedicationPrescriptions.Prescriber.Identifier.ID,
                             MedicalFirstName = mpm.Composition.MedicationPrescriptions.Prescriber.FirstName,
                             MedicalLastName = mpm.Composition.MedicationPrescriptions.Prescriber.LastName,
@@ -257,13 +257,13 @@ namespace ElvoNex.PIS.Manager
 
                         // Each order becomes one detail; ingredients stay null when the order has
                         // none, so the saved detail carries null rather than an empty list.
-                        foreach (var dtail in mpm.Composition.MedicationPrescriptions.Orders)
+                        foreach (var detail in mpm.Composition.MedicationPrescriptions.Orders)
                         {
                             //Gets the ingredients.
                             List<PISReceivedPrescriptionDetailIngredients> pisIngredients = null;
-                            if (dtail.Ingredient != null)
+                            if (detail.Ingredient != null)
                             {
-                                pisIngredients = dtail.Ingredient.Select(d => new PISReceivedPrescriptionDetailIngredients()
+                                pisIngredients = detail.Ingredient.Select(d => new PISReceivedPrescriptionDetailIngredients()
                                 {
                                     eRxCode = d.Item.Coding.Coded_string,
                                     Term = d.Item.Coding.Value,
@@ -278,20 +278,20 @@ namespace ElvoNex.PIS.Manager
                             //Detail
                             re.Details.Add(new PISReceivedPrescriptionDetail()
                             {
-                                Term = dtail.ProductCode == null ? string.Empty : dtail.ProductCode.Value,
-                                ErxCode = dtail.ProductCode == null ? string.Empty : dtail.ProductCode.Coded_string,
-                                RouteCode = dtail.Route == null ? null : dtail.Route.Coded_string,
-                                FrequencyCode = dtail.Frequency == null ? null : dtail.Frequency.Coded_string,
-                                ShapeCode = dtail.Shape == null ? null : dtail.Shape.Coded_string,
-                                TotalNumber = dtail.TotalNumber.Magnitude.Value,
-                                Description = dtail.Description,
-                                PatientInstruction = dtail.PatientInstruction,
-                                SiteCode = dtail.Site == null ? null : dtail.Site.Coding.Coded_string,
-                                SiteTerm = dtail.Site == null ? null : dtail.Site.Coding.Value,
-                                Ingredients = pisIngredients == null ? null : pisIngredients
+                                Term = detail.ProductCode == null ? string.Empty : detail.ProductCode.Value,
+                                ErxCode = detail.ProductCode == null ? string.Empty : detail.ProductCode.Coded_string,
+                                RouteCode = detail.Route == null ? null : detail.Route.Coded_string,
+                                FrequencyCode = detail.Frequency == null ? null : detail.Frequency.Coded_string,
+                                ShapeCode = detail.Shape == null ? null : detail.Shape.Coded_string,
+                                TotalNumber = detail.TotalNumber.Magnitude.Value,
+                                Description = detail.Description,
+                                PatientInstruction = detail.PatientInstruction,
+                                SiteCode = detail.Site == null ? null : detail.Site.Coding.Coded_string,
+                                SiteTerm = detail.Site == null ? null : detail.Site.Coding.Value,
+                                Ingredients = pisIngredients
                             });
                         }
-                        //Check ererror
+                        //Check error
                         if (!re.Details.Any())
                             new PISReceivedPrescription()
                             {
@@ -327,7 +327,7 @@ namespace ElvoNex.PIS.Manager
         /// </summary>
         /// <param name="date">The date.</param>
         /// <param name="time">The time.</param>
-        /// <returns>if null van be 0</returns>
+        /// <returns>if null can be 0</returns>
         public static DateTime ConvertToGregorian(DO_DATE date, DO_TIME time)
         {
             // A missing time is taken as midnight, so date-only fields such as birth or expiry
@@ -364,10 +364,10 @@ namespace ElvoNex.PIS.Manager
 
         #endregion
 
-        #region Send Dispended Prescription
+        #region Send Dispensed Prescription
 
         /// <summary>
-        /// Sends the dispended prescription.
+        /// Sends the dispensed prescription.
         /// </summary>
         /// <param name="prescriptionId">The prescription id.</param>
         /// <param name="id">The id.</param>
@@ -383,14 +383,14 @@ namespace ElvoNex.PIS.Manager
 
 
                 HealthcareProviderVO DefNotificationPhysician = null;
-                PersonVO pr = null;
+                PersonVO person = null;
                 try
                 {
                     // Birth years of 1270 or below are rejected before calling the service; the
                     // throw is caught just below and reported as a personal-information inquiry
                     // failure.
                     if (prescription.BirthYear > 1270)
-                        pr = _sdk.GetPersonByBirth(prescription.NationalCode, prescription.BirthYear);
+                        person = _sdk.GetPersonByBirth(prescription.NationalCode, prescription.BirthYear);
                     else
                         throw new InvalidOperationException("خطا در استعلام اطلاعات فردی - تاریخ تولد نسخه ثبت شده اشتباه است");
                 }
@@ -470,13 +470,13 @@ namespace ElvoNex.PIS.Manager
                 //person
                 dmp.Person = new PersonInfoVO()
                 {
-                    NationalCode = pr.NationalCode,
-                    FirstName = pr.FirstName,
-                    LastName = pr.LastName,
+                    NationalCode = person.NationalCode,
+                    FirstName = person.FirstName,
+                    LastName = person.LastName,
                     FullName = prescription.FullName,
-                    BirthDate = pr.BirthDate,
-                    Gender = pr.Gender,
-                    Father_FirstName = pr.Father_FirstName,
+                    BirthDate = person.BirthDate,
+                    Gender = person.Gender,
+                    Father_FirstName = person.Father_FirstName,
                     PostalCode = personInsurance.PostalCode,
                     MobileNumber = prescription.Mobile,
                     HomeTel = prescription.Tel,
@@ -485,22 +485,22 @@ namespace ElvoNex.PIS.Manager
                     Nationality = new DO_CODED_TEXT() { Value = "IRAN, ISLAMIC REPUBLIC OF", Coded_string = "IR", Terminology_id = "ISO_3166-1" }
                 };
                 //Convert DateTime shamsi to gregorian
-                string[] level1 = prescription.AdmissionDateTime.ToShamsi(DateMode.Date).Split('/');
-                string[] level2 = prescription.AdmissionDateTime.ToShamsi(DateMode.Time).Split(':');
+                string[] dateParts = prescription.AdmissionDateTime.ToShamsi(DateMode.Date).Split('/');
+                string[] timeParts = prescription.AdmissionDateTime.ToShamsi(DateMode.Time).Split(':');
                 //Composition
                 dmp.Composition.Admission = new AdmissionVO()
                 {
                     AdmissionDate = new DO_DATE()
                     {
-                        Year = int.Parse(level1[0].ToString()),
-                        Month = int.Parse(level1[1].ToString()),
-                        Day = int.Parse(level1[2].ToString())
+                        Year = int.Parse(dateParts[0]),
+                        Month = int.Parse(dateParts[1]),
+                        Day = int.Parse(dateParts[2])
                     },
                     AdmissionTime = new DO_TIME()
                     {
-                        Hour = int.Parse(level2[0].ToString()),
-                        Minute = int.Parse(level2[1].ToString()),
-                        Second = int.Parse(level2[2].ToString()),
+                        Hour = int.Parse(timeParts[0]),
+                        Minute = int.Parse(timeParts[1]),
+                        Second = int.Parse(timeParts[2]),
                     },
                     AdmissionType = new DO_CODED_TEXT() { Coded_string = "1", Terminology_id = "thritaEHR.admissionType", Value = "سرپایی" },
                     Institute = new OrganizationVO() { Name = PISSetting.PharmacyName, ID = new DO_IDENTIFIER() { Assigner = "MOHME_IT", ID = PISSetting.SIAMId, Issuer = "MOHME_IT", Type = "Org_ID" } },
@@ -538,8 +538,8 @@ namespace ElvoNex.PIS.Manager
                         LastName = prescription.PrescribingPhysiciansLastName,
                         Identifier = new DO_IDENTIFIER() { Assigner = "Med_Council", ID = prescription.PrescribingPhysiciansId, Issuer = "Med_Council", Type = "Med_ID" }
                     } : null,
-                    DateDispense = new DO_DATE() { Year = int.Parse(level1[0].ToString()), Month = int.Parse(level1[1].ToString()), Day = int.Parse(level1[2].ToString()) },
-                    TimeDispense = new DO_TIME() { Hour = int.Parse(level2[0].ToString()), Minute = int.Parse(level2[1].ToString()), Second = int.Parse(level2[2].ToString()) },
+                    DateDispense = new DO_DATE() { Year = int.Parse(dateParts[0]), Month = int.Parse(dateParts[1]), Day = int.Parse(dateParts[2]) },
+                    TimeDispense = new DO_TIME() { Hour = int.Parse(timeParts[0]), Minute = int.Parse(timeParts[1]), Second = int.Parse(timeParts[2]) },
                     TotalCost = new DO_QUANTITY { Magnitude = (double)prescription.TotalCost, Unit = "Rial" },
                     SerialNumber = prescription.InsuredNumber,
                     ePrescriptionID = prescription.HID
@@ -551,18 +551,18 @@ namespace ElvoNex.PIS.Manager
                 // Only top-level items (ParentId 0) are sent as entries; an item whose ParentId
                 // points to one of them is attached as its replacement medication, and only the
                 // first such child is used.
-                foreach (PISPyramidPrescriptionDetail dtail in prescription.PrescriptionDetails)
+                foreach (PISPyramidPrescriptionDetail detail in prescription.PrescriptionDetails)
                 {
 
-                    if (dtail.ParentId == 0)
+                    if (detail.ParentId == 0)
                     {
                         // Reset per top-level item so a replacement from a previous item is not
                         // carried over.
                         tempReplaceMed = null;
-                        PISPyramidPrescriptionDetail replaceDt = prescription.PrescriptionDetails.Where(p => p.ParentId == dtail.Id).FirstOrDefault();
+                        PISPyramidPrescriptionDetail replaceDt = prescription.PrescriptionDetails.Where(p => p.ParentId == detail.Id).FirstOrDefault();
                         if (replaceDt != null)
                             tempReplaceMed = FillMedicationDispensedVO(replaceDt);
-                        tempDetail = FillMedicationDispensedVO(dtail);
+                        tempDetail = FillMedicationDispensedVO(detail);
                         tempDetail.ReplaceMedication = tempReplaceMed;
                         details.Add(tempDetail);
                     }
@@ -571,8 +571,8 @@ namespace ElvoNex.PIS.Manager
 
                 // The message is validated first and saved only when validation reports no error;
                 // otherwise the validation details are returned and nothing is saved.
-                ValidationResultVO first = _sdk.SepasValidator(dmp);
-                if (string.IsNullOrEmpty(first.ErrorMessage))
+                ValidationResultVO validation = _sdk.SepasValidator(dmp);
+                if (string.IsNullOrEmpty(validation.ErrorMessage))
                 {
                     ResultVO res = _sdk.SaveDispensedPrescription(dmp);
                     result.MessageUId = res.MessageUID;
@@ -584,13 +584,13 @@ namespace ElvoNex.PIS.Manager
                 }
                 else
                 {
-                    result.ErrorCategoryCritical = first.ErrorCategoryCritical;
-                    result.ErrorCategoryType = first.ErrorCategoryType;
-                    result.ErrorDescription = first.ErrorDescription;
-                    result.ErrorMessage = first.ErrorMessage;
-                    result.ErrorSolution = first.ErrorSolution;
-                    result.MessageUId = first.MessageID;
-                    result.NormalizedErrorMessage = first.NormalizedErrorMessage;
+                    result.ErrorCategoryCritical = validation.ErrorCategoryCritical;
+                    result.ErrorCategoryType = validation.ErrorCategoryType;
+                    result.ErrorDescription = validation.ErrorDescription;
+                    result.ErrorMessage = validation.ErrorMessage;
+                    result.ErrorSolution = validation.ErrorSolution;
+                    result.MessageUId = validation.MessageID;
+                    result.NormalizedErrorMessage = validation.NormalizedErrorMessage;
                 }
             }
             catch (Exception ex)
@@ -606,58 +606,58 @@ namespace ElvoNex.PIS.Manager
         /// <summary>
         /// Fills the medication dispensed vo.
         /// </summary>
-        /// <param name="dtail">The dtail.</param>
-        public MedicationDispensedVO FillMedicationDispensedVO(PISPyramidPrescriptionDetail dtail)
+        /// <param name="detail">The detail.</param>
+        public MedicationDispensedVO FillMedicationDispensedVO(PISPyramidPrescriptionDetail detail)
         {
             DrugInfoVO dInfo = null;
             // A failed drug lookup is only logged; the item is then sent with the locally stored
             // IRC and name instead of the service values.
-            try { dInfo = _sdk.GetDrugInfoByIRC(dtail.IRC); }
+            try { dInfo = _sdk.GetDrugInfoByIRC(detail.IRC); }
             catch (Exception iex) { EventLog.WriteEntry(ServiceName, "SEPAS GetDrugInfoByIRC Service is not Active !" + iex.Message, EventLogEntryType.Warning, 1613); }
             return new MedicationDispensedVO()
             {
                 ProductCode = new DO_CODED_TEXT()
                 {
-                    Coded_string = dInfo != null ? dInfo.IRC.Coded_string : dtail.IRC,
-                    Value = dInfo != null ? dInfo.DrugGenericName : dtail.Name,
+                    Coded_string = dInfo != null ? dInfo.IRC.Coded_string : detail.IRC,
+                    Value = dInfo != null ? dInfo.DrugGenericName : detail.Name,
                     Terminology_id = "IRC"
                 },
                 TotalNumber = new DO_QUANTITY()
                 {
-                    Magnitude = dtail.TotalNumber,
-                    Unit = dtail.Name.ToUpper().Contains("VIAL") ? "Vial" : "Each"
+                    Magnitude = detail.TotalNumber,
+                    Unit = detail.Name.ToUpper().Contains("VIAL") ? "Vial" : "Each"
                 },
                 PatientCost = new DO_QUANTITY()
                 {
-                    Magnitude = (double)dtail.PatientCost,
+                    Magnitude = (double)detail.PatientCost,
                     Unit = "Rial"
                 },
                 InsuranceCost = new DO_QUANTITY()
                 {
-                    Magnitude = (double)dtail.InsuranceCost,
+                    Magnitude = (double)detail.InsuranceCost,
                     Unit = "Rial"
                 },
                 TotalCost = new DO_QUANTITY()
                 {
-                    Magnitude = (double)(dtail.PatientCost + dtail.InsuranceCost),
+                    Magnitude = (double)(detail.PatientCost + detail.InsuranceCost),
                     Unit = "Rial"
                 },
-                Frequency = !string.IsNullOrEmpty(dtail.FrequencyCode) ?
+                Frequency = !string.IsNullOrEmpty(detail.FrequencyCode) ?
                 new DO_CODED_TEXT()
                 {
-                    Coded_string = dtail.FrequencyCode,
-                    Value = dtail.FrequencyTerm,
+                    Coded_string = detail.FrequencyCode,
+                    Value = detail.FrequencyTerm,
                     Terminology_id = "SNOMEDCT"
                 } : null,
-                Route = !string.IsNullOrEmpty(dtail.RouteCode) ?
+                Route = !string.IsNullOrEmpty(detail.RouteCode) ?
                 new DO_CODED_TEXT()
                 {
-                    Coded_string = dtail.RouteCode,
-                    Value = dtail.RouteTerm,
+                    Coded_string = detail.RouteCode,
+                    Value = detail.RouteTerm,
                     Terminology_id = "SNOMEDCT"
                 } : null,
-                Description = dtail.Description,
-                BatchNumber = dtail.RowNumber
+                Description = detail.Description,
+                BatchNumber = detail.RowNumber
             };
         }
 
@@ -666,7 +666,7 @@ namespace ElvoNex.PIS.Manager
         /// </summary>
         public void SendAllPrescription()
         {
-            List<PISSenderPrescription> senderPIds = PISSenderPrescription.GetAllUnset();
+            List<PISSenderPrescription> senderPIds = PISSenderPrescription.GetAllUnsent();
             if (senderPIds.Any())
             {
                 senderPIds.ForEach(pres =>
@@ -803,28 +803,28 @@ namespace ElvoNex.PIS.Manager
         public void GetMedicationTerminology()
         {
             List<MedicationTerminology> serviceMTList = ElvoNexSyncService.GetMedicationTerminology().Select(srv => {
-                MedicationTerminology temp = new MedicationTerminology();
-                temp.Code = srv.Code;
-                temp.Alias = srv.Alias;
-                temp.Term = srv.Term;
-                temp.PersianMeaning = srv.PersianMeaning;
-                temp.TerminologyId = srv.TerminologyId;
+                MedicationTerminology terminology = new MedicationTerminology();
+                terminology.Code = srv.Code;
+                terminology.Alias = srv.Alias;
+                terminology.Term = srv.Term;
+                terminology.PersianMeaning = srv.PersianMeaning;
+                terminology.TerminologyId = srv.TerminologyId;
                 // Maps the service enum to the local one by its numeric value, so both enums must
                 // keep the same numbers.
-                temp.Type = (MedicationTerminology.TerminologyType) Enum.Parse(typeof(MedicationTerminology.TerminologyType), ((int) srv.Type).ToString());
-                return temp;
+                terminology.Type = (MedicationTerminology.TerminologyType)(int)srv.Type;
+                return terminology;
             }).ToList();
             List<MedicationTerminology> localMTList = MedicationTerminology.GetAll().ToList();
             // New entries are those whose code and type pair is not stored locally.
             MedicationTerminology.Save(serviceMTList.Where(srv => !localMTList.Any(local => local.Code.Equals(srv.Code) && local.Type == srv.Type)).ToList());
             // Existing insurance box entries are updated when their term or Persian meaning
             // changed; their alias is cleared before updating.
-            List<MedicationTerminology> temMedicationTerminology = serviceMTList.Where(srv => localMTList.Any(local => 
+            List<MedicationTerminology> changedInsuranceBoxes = serviceMTList.Where(srv => localMTList.Any(local => 
                 local.Code.Equals(srv.Code) &&
                 local.Type == MedicationTerminology.TerminologyType.InsuranceBoxType && srv.Type == MedicationTerminology.TerminologyType.InsuranceBoxType && 
                 (string.Compare(local.Term, srv.Term) != 0 || string.Compare(local.PersianMeaning, srv.PersianMeaning) != 0 )
                 )).ToList();
-            MedicationTerminology.Update(temMedicationTerminology.Select(x => { x.Alias = null; return x; }).ToList());
+            MedicationTerminology.Update(changedInsuranceBoxes.Select(x => { x.Alias = null; return x; }).ToList());
             // Other existing entries are updated when alias, Persian meaning or term changed.
             // Matching here is by code and type, with both sides not being box types.
             MedicationTerminology.Update(serviceMTList.Where(srv => localMTList.Any(local =>
